@@ -1,0 +1,70 @@
+using GTA;
+using NAudio.Wave;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace VstyleAirMusic
+{
+    public partial class VSAM : Script
+    {
+        public VSAM()
+        {
+            Schanged = false;
+            NUM3 = false;
+            // Key and Delay are rewritten to their defaults on every start, so edits to them in
+            // the file never survive; only Volume keeps a user value once the file exists.
+            if (!File.Exists(Settings.Filename))
+            {
+                // Add Key to ini
+                Settings.SetValue("Key", "VSAM", Keys.NumPad3);
+                // Add Volume to ini
+                Settings.SetValue("Volume", "VSAM", 1.0f);
+                // Add Delay to ini
+                Settings.SetValue("Delay", "VSAM", 1);
+                // Write to Disk
+                Settings.Save();
+            }
+            else
+            {
+                // Add Key to ini
+                Settings.SetValue("Key", "VSAM", Keys.NumPad3);
+                // Add Delay to ini
+                Settings.SetValue("Delay", "VSAM", 1);
+                // Write to Disk
+                Settings.Save();
+            }
+            // Tick fires every 30000 ms, i.e. once per 30 seconds.
+            Interval = 30000;
+            Tick += VSAM_Tick;
+            KeyDown += VSAM_KeyDown;
+            PerFrameDrawing += VSAM_PerFrameDrawing;
+
+            // Read after the writes above, so KEY and Delay always come back as NumPad3 and 1.
+            KEY = Settings.GetValueKey("Key", "VSAM", Keys.NumPad3);
+            Volume = Settings.GetValueFloat("Volume", "VSAM", 1.0f);
+            Delay = Settings.GetValueInteger("Delay", "VSAM", 1);
+        }
+
+        public void VSAM_PerFrameDrawing(object sender, GraphicsEventArgs e)
+        {
+            if (Schanged)
+            {
+                e.Graphics.DrawText("Sound Not Found", 20f, 20f, Color.Red);
+                // The second message draws only after this two-second wait inside the per-frame
+                // handler.
+                Wait(2000);
+                e.Graphics.DrawText("There should be 1.wav in VSAM Folder", 0.5f, 0.5f, Color.Red);
+            }
+        }
+
+        public void VSAM_KeyDown(object sender, GTA.KeyEventArgs e)
+        {
+            if (e.Key == KEY)
+            {
+                // Only sets the flag; repeated presses leave it true.
+                NUM3 = true;
+            }
+        }
+    }
+}
