@@ -8,12 +8,18 @@ namespace VstyleAirMusic
 {
     public partial class VSAM : Script
     {
+        bool Schanged, NUM3;
+        Keys KEY;
+        float Volume;
+        int Delay;
+
         public VSAM()
         {
             Schanged = false;
             NUM3 = false;
-            // Key and Delay are rewritten to their defaults on every start, so edits to them in
-            // the file never survive; only Volume keeps a user value once the file exists.
+            KEY = Settings.GetValueKey("Key", "VSAM", Keys.NumPad3);
+            Volume = Settings.GetValueFloat("Volume", "VSAM", 1.0f);
+            Delay = Settings.GetValueInteger("Delay", "VSAM", 1);
             if (!File.Exists(Settings.Filename))
             {
                 // Add Key to ini
@@ -28,9 +34,9 @@ namespace VstyleAirMusic
             else
             {
                 // Add Key to ini
-                Settings.SetValue("Key", "VSAM", Keys.NumPad3);
+                Settings.SetValue("Key", "VSAM", KEY);
                 // Add Delay to ini
-                Settings.SetValue("Delay", "VSAM", 1);
+                Settings.SetValue("Delay", "VSAM", Delay);
                 // Write to Disk
                 Settings.Save();
             }
@@ -39,11 +45,22 @@ namespace VstyleAirMusic
             Tick += VSAM_Tick;
             KeyDown += VSAM_KeyDown;
             PerFrameDrawing += VSAM_PerFrameDrawing;
+        }
 
-            // Read after the writes above, so KEY and Delay always come back as NumPad3 and 1.
-            KEY = Settings.GetValueKey("Key", "VSAM", Keys.NumPad3);
-            Volume = Settings.GetValueFloat("Volume", "VSAM", 1.0f);
-            Delay = Settings.GetValueInteger("Delay", "VSAM", 1);
+        public void VSAM_Tick(object sender, System.EventArgs e)
+        {
+            if (NUM3)
+            {
+                NUM3 = false;
+                Schanged = !File.Exists("scripts/VSAM/1.wav");
+                if (!Schanged)
+                {
+                    Wait(Delay * 1000);
+                    WaveOutEvent wave = new WaveOutEvent();
+                    wave.Init(new AudioFileReader("scripts/VSAM/1.wav") { Volume = Volume });
+                    wave.Play();
+                }
+            }
         }
 
         public void VSAM_PerFrameDrawing(object sender, GraphicsEventArgs e)
