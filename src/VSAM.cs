@@ -1,5 +1,6 @@
 using GTA;
 using NAudio.Wave;
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -11,7 +12,7 @@ namespace VstyleAirMusic
         bool Schanged, NUM3;
         Keys KEY;
         float Volume;
-        int Delay;
+        int Delay, CheckTime;
 
         public VSAM()
         {
@@ -47,12 +48,13 @@ namespace VstyleAirMusic
             PerFrameDrawing += VSAM_PerFrameDrawing;
         }
 
-        public void VSAM_Tick(object sender, System.EventArgs e)
+        public void VSAM_Tick(object sender, EventArgs e)
         {
             if (NUM3)
             {
                 NUM3 = false;
                 Schanged = !File.Exists("scripts/VSAM/1.wav");
+                CheckTime = Environment.TickCount;
                 if (!Schanged)
                 {
                     Wait(Delay * 1000);
@@ -70,8 +72,10 @@ namespace VstyleAirMusic
                 e.Graphics.DrawText("Sound Not Found", 20f, 20f, Color.Red);
                 // The second message draws only after this two-second wait inside the per-frame
                 // handler.
-                Wait(2000);
-                e.Graphics.DrawText("There should be 1.wav in VSAM Folder", 0.5f, 0.5f, Color.Red);
+                if (Environment.TickCount - CheckTime >= 2000)
+                {
+                    e.Graphics.DrawText("There should be 1.wav in VSAM Folder", 0.5f, 0.5f, Color.Red);
+                }
             }
         }
 

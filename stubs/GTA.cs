@@ -1,4 +1,4 @@
-// Stand-in for the game's script hook: what VSAM calls, and a start.
+// Stand-in for the game's script hook.
 using IniParser;
 using IniParser.Model;
 using System;
@@ -29,12 +29,7 @@ namespace GTA
     public class ScriptSettings
     {
         public string Filename = "scripts/VSAM.ini";
-        IniData data;
-
-        public ScriptSettings()
-        {
-            data = File.Exists(Filename) ? new FileIniDataParser().ReadFile(Filename) : new IniData();
-        }
+        IniData data = File.Exists("scripts/VSAM.ini") ? new FileIniDataParser().ReadFile("scripts/VSAM.ini") : new IniData();
 
         public void SetValue(string name, string category, object value)
         {

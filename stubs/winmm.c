@@ -1,4 +1,4 @@
-/* Stand-in for the sound device: NAudio's winmm.dll calls; writes go to played.raw. */
+/* Stand-in for the sound device: writes go to played.raw. */
 #include <stdio.h>
 
 struct header
