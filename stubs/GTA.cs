@@ -28,8 +28,9 @@ namespace GTA
 
     public class ScriptSettings
     {
-        public string Filename = "scripts/VSAM.ini";
-        IniData data = File.Exists("scripts/VSAM.ini") ? new FileIniDataParser().ReadFile("scripts/VSAM.ini") : new IniData();
+        const string Ini = "scripts/VSAM.ini";
+        public string Filename = Ini;
+        IniData data = File.Exists(Ini) ? new FileIniDataParser().ReadFile(Ini) : new IniData();
 
         public void SetValue(string name, string category, object value)
         {
