@@ -9,14 +9,14 @@ namespace VstyleAirMusic
 {
     public partial class VSAM : Script
     {
-        bool Schanged, NUM3;
+        bool NoSound, NUM3;
         Keys KEY;
         float Volume;
         int Delay, CheckTime;
 
         public VSAM()
         {
-            Schanged = false;
+            NoSound = false;
             NUM3 = false;
             KEY = Settings.GetValueKey("Key", "VSAM", Keys.NumPad3);
             Volume = Settings.GetValueFloat("Volume", "VSAM", 1.0f);
@@ -53,9 +53,9 @@ namespace VstyleAirMusic
             if (NUM3)
             {
                 NUM3 = false;
-                Schanged = !File.Exists("scripts/VSAM/1.wav");
+                NoSound = !File.Exists("scripts/VSAM/1.wav");
                 CheckTime = Environment.TickCount;
-                if (!Schanged)
+                if (!NoSound)
                 {
                     Wait(Delay * 1000);
                     WaveOutEvent wave = new WaveOutEvent();
@@ -67,7 +67,7 @@ namespace VstyleAirMusic
 
         public void VSAM_PerFrameDrawing(object sender, GraphicsEventArgs e)
         {
-            if (Schanged)
+            if (NoSound)
             {
                 e.Graphics.DrawText("Sound Not Found", 20f, 20f, Color.Red);
                 // The second message draws only after this two-second wait inside the per-frame
