@@ -9,7 +9,7 @@ namespace VstyleAirMusic
 {
     public partial class VSAM : Script
     {
-        bool NoSound, NUM3;
+        bool NoSound, Pressed;
         Keys KEY;
         float Volume;
         int Delay, CheckTime;
@@ -17,7 +17,7 @@ namespace VstyleAirMusic
         public VSAM()
         {
             NoSound = false;
-            NUM3 = false;
+            Pressed = false;
             KEY = Settings.GetValueKey("Key", "VSAM", Keys.NumPad3);
             Volume = Settings.GetValueFloat("Volume", "VSAM", 1.0f);
             Delay = Settings.GetValueInteger("Delay", "VSAM", 1);
@@ -50,9 +50,9 @@ namespace VstyleAirMusic
 
         public void VSAM_Tick(object sender, EventArgs e)
         {
-            if (NUM3)
+            if (Pressed)
             {
-                NUM3 = false;
+                Pressed = false;
                 NoSound = !File.Exists("scripts/VSAM/1.wav");
                 CheckTime = Environment.TickCount;
                 if (!NoSound)
@@ -84,7 +84,7 @@ namespace VstyleAirMusic
             if (e.Key == KEY)
             {
                 // Only sets the flag; repeated presses leave it true.
-                NUM3 = true;
+                Pressed = true;
             }
         }
     }
